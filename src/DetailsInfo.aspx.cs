@@ -33,9 +33,7 @@ public class Trading_DetailsInfo : LORVETRO.BasePageUI, System.Web.SessionState.
         // order: segment, token, symbol, instrument, exchange. With fewer fields the indexing
         // below throws.
         string query = Request.QueryString[0].ToString();
-        char[] separators = new char[1];
-        separators[0] = Convert.ToChar("|");
-        parts = query.Split(separators);
+        parts = query.Split('|');
 
         strMktSegmentId = parts[0].ToString();
         strToken = parts[1].ToString();
