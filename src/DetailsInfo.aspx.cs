@@ -26,20 +26,20 @@ public class Trading_DetailsInfo : LORVETRO.BasePageUI, System.Web.SessionState.
         sDealerId = LORVETRO.SessionManager.GetLoggedinUser.UserId.ToString();
         sGroupID = LORVETRO.SessionManager.GetLoggedinUser.GroupId.ToString();
         sProduct = "NetNet";
-        surl = LORVETRO.GenericBL.ConfigManager.CONST_NETNET_CONTENT_URL.ToString().Trim();
+        surl = LORVETRO.GenericBL.ConfigManager.CONST_NETNET_CONTENT_URL.Trim();
 
         string[] parts = null;
         // Only the first query-string value is read. It must be five '|'-separated fields in this
         // order: segment, token, symbol, instrument, exchange. With fewer fields the indexing
         // below throws.
-        string query = Request.QueryString[0].ToString();
+        string query = Request.QueryString[0];
         parts = query.Split('|');
 
-        strMktSegmentId = parts[0].ToString();
-        strToken = parts[1].ToString();
-        strSymbol = parts[2].ToString();
-        strInst = parts[3].ToString();
-        strExchName = parts[4].ToString();
+        strMktSegmentId = parts[0];
+        strToken = parts[1];
+        strSymbol = parts[2];
+        strInst = parts[3];
+        strExchName = parts[4];
 
         redirect(sDealerId, sGroupID, surl, sProduct, strToken, strMktSegmentId, strSymbol, strInst, strExchName);
     }
